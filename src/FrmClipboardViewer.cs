@@ -98,10 +98,9 @@ namespace PELDEBEX.Client.Clipboard.Viewer
 			if (keyData == keys)
 			{
 				this.CopySelection();
+				return true;
 			}
-			// Always reports the key as handled, so no other command key reaches the form or its
-			// controls.
-			return true;
+			return base.ProcessCmdKey(ref msg, keyData);
 		}
 		#endregion
 

@@ -1,0 +1,4 @@
+namespace PELDEBEX.Client.Language
+{
+	public delegate void LanguageChangedDlg(object sender, string e);
+}

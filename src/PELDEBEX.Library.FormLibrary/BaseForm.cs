@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace PELDEBEX.Library.FormLibrary
+{
+	public class BaseForm : Form
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the menu manager type of DevExpress.Utils.Menu.
+namespace DevExpress.Utils.Menu
+{
+	public interface IDXMenuManager
+	{
+	}
+}

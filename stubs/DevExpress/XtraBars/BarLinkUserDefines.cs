@@ -1,0 +1,9 @@
+// Stand-in for DevExpress XtraBars, built on Windows Forms.
+namespace DevExpress.XtraBars
+{
+	public enum BarLinkUserDefines
+	{
+		None,
+		PaintStyle
+	}
+}

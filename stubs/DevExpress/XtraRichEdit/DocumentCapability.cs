@@ -1,0 +1,9 @@
+// Stand-in for DevExpress XtraRichEdit, built on Windows Forms.
+namespace DevExpress.XtraRichEdit
+{
+	public enum DocumentCapability
+	{
+		Default,
+		Disabled
+	}
+}
