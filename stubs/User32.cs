@@ -3,13 +3,12 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using PELDEBEX.Client.Clilpboard.Viewer;
 
 namespace PELDEBEX.Utils.Common
 {
 	public static class User32
 	{
-		private const int WM_DRAWCLIPBOARD = 0x0308;
-		private const int WM_CHANGECBCHAIN = 0x030D;
 		private static readonly MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
 		private static IntPtr firstViewer;
 		private static Timer watcher;
@@ -20,7 +19,7 @@ namespace PELDEBEX.Utils.Common
 			IntPtr next = firstViewer;
 			firstViewer = hWndNewViewer;
 			lastContent = ReadContent();
-			SendMessage(hWndNewViewer, WM_DRAWCLIPBOARD, IntPtr.Zero, IntPtr.Zero);
+			SendMessage(hWndNewViewer, (int)Msgs.WM_DRAWCLIPBOARD, IntPtr.Zero, IntPtr.Zero);
 			if (watcher == null)
 			{
 				watcher = new Timer { Interval = 500 };
@@ -38,7 +37,7 @@ namespace PELDEBEX.Utils.Common
 			}
 			else
 			{
-				SendMessage(firstViewer, WM_CHANGECBCHAIN, hWndRemove, hWndNewNext);
+				SendMessage(firstViewer, (int)Msgs.WM_CHANGECBCHAIN, hWndRemove, hWndNewNext);
 			}
 			if (firstViewer == IntPtr.Zero)
 			{
@@ -66,7 +65,7 @@ namespace PELDEBEX.Utils.Common
 			if (content != lastContent)
 			{
 				lastContent = content;
-				SendMessage(firstViewer, WM_DRAWCLIPBOARD, IntPtr.Zero, IntPtr.Zero);
+				SendMessage(firstViewer, (int)Msgs.WM_DRAWCLIPBOARD, IntPtr.Zero, IntPtr.Zero);
 			}
 		}
 
@@ -74,7 +73,8 @@ namespace PELDEBEX.Utils.Common
 		{
 			try
 			{
-				return Clipboard.GetText(TextDataFormat.Rtf) + "\0" + Clipboard.GetText();
+				IDataObject data = Clipboard.GetDataObject();
+				return data?.GetData(DataFormats.Rtf) + "\0" + data?.GetData(DataFormats.Text);
 			}
 			catch (Exception)
 			{
