@@ -123,10 +123,15 @@ namespace PELDEBEX.Client.Clipboard.Viewer
 
 		private void CopySelection()
 		{
-			// Copying from the viewer changes the clipboard, and the next WM_DRAWCLIPBOARD would
-			// reload the document; the flag makes ReadClipboard skip that one notification.
-			this.ignoreNextClipboardChange = true;
-			this.richEdit.Copy();
+			// Copying a selection from the viewer changes the clipboard, and the next WM_DRAWCLIPBOARD
+			// would reload the document; the flag makes ReadClipboard skip that one notification.
+			// With nothing selected no copy is made and the flag stays unset, as no notification
+			// would clear it.
+			if (this.richEdit.Document?.Selection.Length > 0)
+			{
+				this.ignoreNextClipboardChange = true;
+				this.richEdit.Copy();
+			}
 		}
 
 		protected override void WndProc(ref Message m)
