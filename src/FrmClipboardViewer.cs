@@ -174,9 +174,9 @@ namespace PELDEBEX.Client.Clipboard.Viewer
 			{
 				dataObject = System.Windows.Forms.Clipboard.GetDataObject();
 			}
-			catch (ExternalException o)
+			catch (ExternalException ex)
 			{
-				logger.LogError(o, "ClipboardEmpty");
+				logger.LogError(ex, "ClipboardEmpty");
 				return;
 			}
 			catch (Exception ex)
