@@ -94,8 +94,7 @@ namespace PELDEBEX.Client.Clipboard.Viewer
 		{
 			// Matches Ctrl+C with whatever other modifiers are held right now, so Ctrl+Shift+C
 			// also copies the selection.
-			Keys keys = Keys.C | Keys.Control | ModifierKeys;
-			if (keyData == keys)
+			if (keyData == (Keys.C | Keys.Control | ModifierKeys))
 			{
 				this.CopySelection();
 				return true;
@@ -182,8 +181,7 @@ namespace PELDEBEX.Client.Clipboard.Viewer
 			catch (Exception ex)
 			{
 				logger.LogError(ex, "Can't get data from clipboard: {ex}");
-				string @string = LanguageService.GetString("ErrorCrXrVViB6L6VZ");
-				PELDEBEXMessageBox.Show(ex.Message, @string);
+				PELDEBEXMessageBox.Show(ex.Message, LanguageService.GetString("ErrorCrXrVViB6L6VZ"));
 				return;
 			}
 			// RTF wins over plain text so formatting is kept; when neither format is present the
